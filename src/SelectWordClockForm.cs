@@ -148,7 +148,9 @@ namespace WorldAnalogClock
 		private void TimeZoneComboBox_SelectedIndexChanged(object sender, EventArgs e)
 		{
 			// 入力欄にデフォルトの値をセット
-			m_CustomCitNameTextBox.Text = m_TimeZoneComboBox.Text.Split(')')[1];
+			// Under Mono the names have no "(UTC+09:00)" prefix: then the whole text is the name.
+			string[] words = m_TimeZoneComboBox.Text.Split(')');
+			m_CustomCitNameTextBox.Text = words.Length > 1 ? words[1] : words[0];
 		}
 
 		#region GUID
