@@ -68,11 +68,18 @@ namespace WorldAnalogClock.Tests
 			return (T)control.Controls.Find(name, true).Single();
 		}
 
-		/// <summary>Clicks an item of the clock's right-click menu.</summary>
-		protected static void ClickMenu(Form1 clock, string itemName)
+		/// <summary>An item of the clock's right-click menu.</summary>
+		protected static ToolStripMenuItem MenuItem(Form1 clock, string itemName)
 		{
 			ContextMenuStrip menu = Find<PictureBox>(clock, "m_ClockFacePictureBox").ContextMenuStrip;
-			menu.Items.Find(itemName, true).Single().PerformClick();
+			return menu.Items.OfType<ToolStripMenuItem>()
+				.SelectMany(item => item.DropDownItems.OfType<ToolStripMenuItem>().Concat(new[] { item }))
+				.Single(item => item.Name == itemName);
+		}
+
+		protected static void ClickMenu(Form1 clock, string itemName)
+		{
+			MenuItem(clock, itemName).PerformClick();
 		}
 
 		/// <summary>

@@ -1,0 +1,148 @@
+using System;
+using System.Drawing;
+using System.Linq;
+using System.Windows.Forms;
+using Xunit;
+
+namespace WorldAnalogClock.Tests
+{
+	/// <summary>
+	/// The clock's right-click menu, through the dialogs as a user answers them.
+	/// </summary>
+	public class MenuTest : ClockTest
+	{
+		private static readonly int TokyoIndex = SelectWordClockForm.Zoneinfo.ToList().FindIndex(zone => zone.Id == "Asia/Tokyo");
+
+		/// <summary>Fills the add dialog, clicks OK and answers a message box that comes up.</summary>
+		private string AddClock(int zoneIndex, string city, DialogResult answer = DialogResult.None)
+		{
+			string messageTitle = null;
+			WhenOpen(form => form is SelectWordClockForm, dialog =>
+			{
+				ComboBox zones = Find<ComboBox>(dialog, "m_TimeZoneComboBox");
+				zones.SelectedIndex = zoneIndex;
+				// The city name proposed for the zone is its name in the list.
+				Assert.Equal(zones.Text, Find<TextBox>(dialog, "m_CustomCitNameTextBox").Text);
+				Find<TextBox>(dialog, "m_CustomCitNameTextBox").Text = city;
+				DataGridView faces = Find<DataGridView>(dialog, "m_PictureDataGridViewClass");
+				faces.CurrentCell = faces[0, 2];
+				if (answer != DialogResult.None)
+				{
+					WhenOpen(form => form.GetType().Name.Contains("MessageBox"), box =>
+					{
+						messageTitle = box.Text;
+						box.Controls.OfType<Button>().Single(b => b.Text == answer.ToString()).PerformClick();
+					});
+				}
+				Find<Button>(dialog, "m_OKbutton").PerformClick();
+				Assert.Equal(answer == DialogResult.OK, dialog.Visible);
+				dialog.Close();
+			});
+			ClickMenu(Clocks[0], "m_AddAnotherClockToolStripMenuItem");
+			Pump();
+			return messageTitle;
+		}
+
+		[Fact]
+		public void AddAClock()
+		{
+			AddClock(TokyoIndex, "Tokyo");
+
+			Form1 tokyo = Clocks.Single(clock => clock.CustomCityText == "Tokyo");
+			Assert.Equal(2, Clocks.Length);
+			Assert.Equal("Asia/Tokyo", tokyo.LocalTimeZone.Id);
+			Assert.Equal(Form1.PictureIndex.PictureIndexSimple2, tokyo.SelectionPictue);
+			Assert.Equal("Tokyo " + Form1.GetTimeDiffStr(tokyo.LocalTimeZone), tokyo.Text);
+		}
+
+		[Fact]
+		public void AZoneAlreadyShownIsRenamedOrReported()
+		{
+			AddClock(TokyoIndex, "Tokyo");
+
+			// Another name: the clock of the zone is renamed after Yes, and no clock is added.
+			Assert.Equal(Resource("MsgTitleConfirm"), AddClock(TokyoIndex, "Edo", DialogResult.Yes));
+			Assert.Equal(2, Clocks.Length);
+			Form1 tokyo = Parent.IsTheTimeZoneFormExist(SelectWordClockForm.Zoneinfo[TokyoIndex]);
+			Assert.Equal("Edo", tokyo.CustomCityText);
+			Assert.StartsWith("Edo ", tokyo.Text);
+
+			// The same name: it is reported, and the dialog stays open.
+			Assert.Equal(Resource("MsgTitleInformation"), AddClock(TokyoIndex, "Edo", DialogResult.OK));
+			Assert.Equal(2, Clocks.Length);
+		}
+
+		[Fact]
+		public void TileTheClocks()
+		{
+			AddClock(TokyoIndex, "Tokyo");
+
+			// Vertically: side by side; horizontally: one above the other.
+			ClickMenu(Clocks[1], "byVerticalToolStripMenuItem");
+			Assert.Equal(Clocks[0].Top, Clocks[1].Top);
+			Assert.NotEqual(Clocks[0].Left, Clocks[1].Left);
+			ClickMenu(Clocks[1], "byHorizonToolStripMenuItem");
+			Assert.Equal(Clocks[0].Left, Clocks[1].Left);
+			Assert.NotEqual(Clocks[0].Top, Clocks[1].Top);
+		}
+
+		[Fact]
+		public void AlwaysOnTopSwitchesAndChecksEveryClock()
+		{
+			AddClock(TokyoIndex, "Tokyo");
+
+			ClickMenu(Clocks[1], "MostTopTToolStripMenuItem");
+			Assert.True(Parent.TopMost);
+			Assert.All(Clocks, clock => Assert.True(MenuItem(clock, "MostTopTToolStripMenuItem").Checked));
+			ClickMenu(Clocks[0], "MostTopTToolStripMenuItem");
+			Assert.False(Parent.TopMost);
+			Assert.All(Clocks, clock => Assert.False(MenuItem(clock, "MostTopTToolStripMenuItem").Checked));
+		}
+
+		[Fact]
+		public void CloseKeepsTheLastClock()
+		{
+			AddClock(TokyoIndex, "Tokyo");
+
+			ClickMenu(Clocks.Single(clock => clock.CustomCityText == "Tokyo"), "m_closeToolStripMenuItem");
+			Pump();
+			Assert.Single(Clocks);
+			Assert.Null(Parent.IsTheTimeZoneFormExist(SelectWordClockForm.Zoneinfo[TokyoIndex]));
+
+			ClickMenu(Clocks[0], "m_closeToolStripMenuItem");
+			Pump();
+			Assert.Single(Clocks);
+		}
+
+		[Fact]
+		public void ChangeTheFace()
+		{
+			Form1 clock = Clocks[0];
+			PictureBox face = Find<PictureBox>(clock, "m_ClockFacePictureBox");
+			Image before = face.Image;
+			WhenOpen(form => form is SelectClockForm, dialog =>
+			{
+				DataGridView faces = Find<DataGridView>(dialog, "m_PictureDataGridViewClass");
+				faces.CurrentCell = faces[0, 5];
+				Find<Button>(dialog, "m_OKbutton").PerformClick();
+			});
+			ClickMenu(clock, "m_ChangeClockToolStripMenuItem");
+
+			Assert.Equal(Form1.PictureIndex.PictureIndexSimple5, clock.SelectionPictue);
+			Assert.NotSame(before, face.Image);
+		}
+
+		[Fact]
+		public void VersionIsShown()
+		{
+			string title = null;
+			WhenOpen(form => form.GetType().Name.Contains("MessageBox"), box =>
+			{
+				title = box.Text;
+				box.Close();
+			});
+			ClickMenu(Clocks[0], "versionToolStripMenuItem");
+			Assert.Equal(Resource("MsgTitleInformation"), title);
+		}
+	}
+}
