@@ -82,6 +82,41 @@ namespace WorldAnalogClock.Tests
 			MenuItem(clock, itemName).PerformClick();
 		}
 
+		protected static readonly int TokyoIndex = SelectWordClockForm.Zoneinfo.ToList().FindIndex(zone => zone.Id == "Asia/Tokyo");
+
+		/// <summary>
+		/// Adds a clock from the first clock's menu: fills the dialog (the third face), clicks OK and
+		/// answers the message box that comes up; gives the box's title.
+		/// </summary>
+		protected string AddClock(int zoneIndex, string city, DialogResult answer = DialogResult.None)
+		{
+			string messageTitle = null;
+			WhenOpen(form => form is SelectWordClockForm, dialog =>
+			{
+				ComboBox zones = Find<ComboBox>(dialog, "m_TimeZoneComboBox");
+				zones.SelectedIndex = zoneIndex;
+				// The city name proposed for the zone is its name in the list.
+				Assert.Equal(zones.Text, Find<TextBox>(dialog, "m_CustomCitNameTextBox").Text);
+				Find<TextBox>(dialog, "m_CustomCitNameTextBox").Text = city;
+				DataGridView faces = Find<DataGridView>(dialog, "m_PictureDataGridViewClass");
+				faces.CurrentCell = faces[0, 2];
+				if (answer != DialogResult.None)
+				{
+					WhenOpen(form => form.GetType().Name.Contains("MessageBox"), box =>
+					{
+						messageTitle = box.Text;
+						box.Controls.OfType<Button>().Single(b => b.Text == answer.ToString()).PerformClick();
+					});
+				}
+				Find<Button>(dialog, "m_OKbutton").PerformClick();
+				Assert.Equal(answer == DialogResult.OK, dialog.Visible);
+				dialog.Close();
+			});
+			ClickMenu(Clocks[0], "m_AddAnotherClockToolStripMenuItem");
+			Pump();
+			return messageTitle;
+		}
+
 		/// <summary>
 		/// Runs the action on the first open form that matches, from within the modal loop that
 		/// the next call starts.
