@@ -96,15 +96,7 @@ namespace WorldAnalogClock
 			}
 			if (lines.Length == 0)
 			{
-				int localIndex = -1;
-				for (int i = 0; i < Zoneinfo.Count; i++)
-				{
-					if (Zoneinfo[i].Id == TimeZoneInfo.Local.Id)
-					{
-						localIndex = i;
-					}
-				}
-				ShowClock(new Form1(true), localIndex);
+				ShowClock(new Form1(true), Zoneinfo.IndexOf(TimeZoneInfo.Local));
 			}
 		}
 
@@ -175,14 +167,16 @@ namespace WorldAnalogClock
 		/// </summary>
 		public void ShowNewForm(object sender, EventArgs e)
 		{
-			SelectWordClockForm dlg = new SelectWordClockForm(this);
-			if (dlg.ShowDialog() == DialogResult.OK)
+			using (SelectWordClockForm dlg = new SelectWordClockForm(this))
 			{
-				Form1 childForm = new Form1(false);
-				childForm.LocalTimeZone = Zoneinfo[dlg.TimeZoneIndex];
-				childForm.m_SelectionPictue = dlg.m_PictureIndex;
-				childForm.CustomCityText = dlg.CustomCityString;
-				ShowClock(childForm, dlg.TimeZoneIndex);
+				if (dlg.ShowDialog() == DialogResult.OK)
+				{
+					Form1 childForm = new Form1(false);
+					childForm.LocalTimeZone = Zoneinfo[dlg.TimeZoneIndex];
+					childForm.m_SelectionPictue = dlg.m_PictureIndex;
+					childForm.CustomCityText = dlg.CustomCityString;
+					ShowClock(childForm, dlg.TimeZoneIndex);
+				}
 			}
 		}
 
