@@ -114,16 +114,13 @@ namespace WorldAnalogClock
 		}
 
 		/// <summary>
-		/// A clock that is closed is dropped, and is not written; one that closes with this window
-		/// is kept.
+		/// A clock that is closed is dropped, and is not written. The clocks that close with this
+		/// window do so after it has written them.
 		/// </summary>
 		private void ChildFormClosed(object sender, FormClosedEventArgs e)
 		{
-			if (e.CloseReason != CloseReason.MdiFormClosing)
-			{
-				m_ClockFormList.RemoveAll(clock => clock.ClockFome == sender);
-				m_FormDataDictionary.Remove((Form1)sender);
-			}
+			m_ClockFormList.RemoveAll(clock => clock.ClockFome == sender);
+			m_FormDataDictionary.Remove((Form1)sender);
 		}
 
 		/// <summary>
