@@ -185,9 +185,9 @@ namespace WorldAnalogClock
         private void Form1_Load(object sender, EventArgs e)
         {
             // ')' splits off the "(UTC+09:00)" prefix. For "(UTC+09:00) Osaka, Sapporo, Tokyo",
-            // words[1] is " Osaka, Sapporo, Tokyo" with its leading space. A '-' anywhere in the
-            // name also splits, so words[1] then ends at the first '-'.
-            char[] delimiterChars = { ')', '-' };
+            // words[1] is " Osaka, Sapporo, Tokyo" with its leading space. A '-', as in
+            // "(UTC-05:00)", does not split.
+            char[] delimiterChars = { ')' };
             string toolHintInfo = ShowForm();
             // A city text set by the caller before Load is kept as it is.
             if (string.IsNullOrEmpty(this.CustomCityText))
@@ -492,6 +492,7 @@ namespace WorldAnalogClock
                     m_SelectionPictue = m_NextPictureIndex;
                 }
             }
+            dlg.Dispose();
             this.TopMost = isSelect;
         }
 

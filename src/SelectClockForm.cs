@@ -74,6 +74,9 @@ namespace WorldAnalogClock
 		/// <param name="e">イベント引数</param>
 		private void DataGridView_SelectionChanged(object sender, EventArgs e)
 		{
+			// A Ctrl-click on the selected row leaves none selected: the face stays as it was.
+			if (m_PictureDataGridViewClass.SelectedCells.Count == 0)
+				return;
 			// The grid has one column, so the row index is the sample number and also the enum
 			// value.
 			int selSample = m_PictureDataGridViewClass.SelectedCells[0].RowIndex;
@@ -128,7 +131,9 @@ namespace WorldAnalogClock
 			// Multiplying before dividing keeps precision, and the integer division truncates. For
 			// 4:3 at height 100: 100*4/3 = 133.
 			uint user_Width = (user_Height * hWidth / hHeight); // 縦横比に合わせる
-			return GetResizeImage(oGray, (int)user_Width, (int)user_Height);
+			Image icon = GetResizeImage(oGray, (int)user_Width, (int)user_Height);
+			oGray.Dispose();
+			return icon;
 		}
 
 		/// <summary>

@@ -1,6 +1,7 @@
 using System;
 using System.Drawing;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
 
@@ -21,6 +22,12 @@ namespace WorldAnalogClock.Tests
 			Assert.Equal("Asia/Tokyo", tokyo.LocalTimeZone.Id);
 			Assert.Equal(Form1.PictureIndex.PictureIndexSimple2, tokyo.SelectionPictue);
 			Assert.Equal("Tokyo " + Form1.GetTimeDiffStr(tokyo.LocalTimeZone), tokyo.Text);
+
+			// With no city name, the clock is titled with the zone's whole name, here its offset.
+			int tahitiIndex = SelectWordClockForm.Zoneinfo.ToList().FindIndex(zone => zone.Id == "Pacific/Tahiti");
+			AddClock(tahitiIndex, "");
+			Form1 tahiti = Parent.IsTheTimeZoneFormExist(SelectWordClockForm.Zoneinfo[tahitiIndex]);
+			Assert.Equal("-10 " + Form1.GetTimeDiffStr(tahiti.LocalTimeZone), tahiti.Text);
 		}
 
 		[Fact]
@@ -88,14 +95,19 @@ namespace WorldAnalogClock.Tests
 			Form1 clock = Clocks[0];
 			PictureBox face = Find<PictureBox>(clock, "m_ClockFacePictureBox");
 			Image before = face.Image;
+			Exception deselected = null;
 			WhenOpen(form => form is SelectClockForm, dialog =>
 			{
 				DataGridView faces = Find<DataGridView>(dialog, "m_PictureDataGridViewClass");
+				// A Ctrl-click on the selected row unselects its cell as this grid method does.
+				MethodInfo unselect = typeof(DataGridView).GetMethod("SetSelectedCellCore", BindingFlags.NonPublic | BindingFlags.Instance);
+				deselected = Record.Exception(() => unselect.Invoke(faces, new object[] { 0, faces.CurrentCell.RowIndex, false }));
 				faces.CurrentCell = faces[0, 5];
 				Find<Button>(dialog, "m_OKbutton").PerformClick();
 			});
 			ClickMenu(clock, "m_ChangeClockToolStripMenuItem");
 
+			Assert.Null(deselected);
 			Assert.Equal(Form1.PictureIndex.PictureIndexSimple5, clock.SelectionPictue);
 			Assert.NotSame(before, face.Image);
 		}
