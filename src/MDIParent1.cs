@@ -42,7 +42,7 @@ namespace WorldAnalogClock
 		private const string AlarmFileName = "Alarms.xml";
 
 		// The open clocks in the order they were opened; the first is the eldest.
-		private readonly List<ColckFomrData> m_ClockFormList = new List<ColckFomrData>();
+		private readonly List<ClockFormData> m_ClockFormList = new List<ClockFormData>();
 		private readonly Dictionary<Form1, FormData> m_FormDataDictionary = new Dictionary<Form1, FormData>();
 		#endregion
 
@@ -105,7 +105,7 @@ namespace WorldAnalogClock
 		/// </summary>
 		private void ShowClock(Form1 childForm, int timeZoneIndex)
 		{
-			m_ClockFormList.Add(new ColckFomrData(childForm, timeZoneIndex));
+			m_ClockFormList.Add(new ClockFormData(childForm, timeZoneIndex));
 			m_FormDataDictionary.Add(childForm, new FormData(childForm.Left, childForm.Top, childForm.Width, childForm.Height,
 															 timeZoneIndex, childForm.CustomCityText, childForm.SelectionPictue));
 			childForm.FormClosed += ChildFormClosed;
@@ -119,7 +119,7 @@ namespace WorldAnalogClock
 		/// </summary>
 		private void ChildFormClosed(object sender, FormClosedEventArgs e)
 		{
-			m_ClockFormList.RemoveAll(clock => clock.ClockFome == sender);
+			m_ClockFormList.RemoveAll(clock => clock.ClockForm == sender);
 			m_FormDataDictionary.Remove((Form1)sender);
 		}
 
@@ -129,12 +129,12 @@ namespace WorldAnalogClock
 		private void MDIParent1_FormClosing(object sender, FormClosingEventArgs e)
 		{
 			List<string> lines = new List<string>();
-			foreach (ColckFomrData clock in m_ClockFormList)
+			foreach (ClockFormData clock in m_ClockFormList)
 			{
 				// The city name and the face can have changed since the clock opened.
-				FormData data = m_FormDataDictionary[clock.ClockFome];
-				data.CityName = clock.ClockFome.CustomCityText;
-				data.PictureIndex = clock.ClockFome.SelectionPictue;
+				FormData data = m_FormDataDictionary[clock.ClockForm];
+				data.CityName = clock.ClockForm.CustomCityText;
+				data.PictureIndex = clock.ClockForm.SelectionPictue;
 				lines.Add(string.Join("\t", data.Location.X, data.Location.Y, data.size.Width, data.size.Height,
 									  data.TimeZoneIndex, data.CityName, (int)data.PictureIndex));
 			}
@@ -183,11 +183,11 @@ namespace WorldAnalogClock
 		public Form1 IsTheTimeZoneFormExist(TimeZoneInfo timeZone)
 		{
 			int timeZoneIndex = Zoneinfo.IndexOf(timeZone);
-			foreach (ColckFomrData clock in m_ClockFormList)
+			foreach (ClockFormData clock in m_ClockFormList)
 			{
 				if (clock.TimeZoneIndex == timeZoneIndex)
 				{
-					return clock.ClockFome;
+					return clock.ClockForm;
 				}
 			}
 			return null;
@@ -214,9 +214,9 @@ namespace WorldAnalogClock
 		public void MostTopTToolStripMenuItem_Click(object sender, EventArgs e)
 		{
 			TopMost = !TopMost;
-			foreach (ColckFomrData clock in m_ClockFormList)
+			foreach (ClockFormData clock in m_ClockFormList)
 			{
-				clock.ClockFome.SetCheckMostTop(TopMost);
+				clock.ClockForm.SetCheckMostTop(TopMost);
 			}
 		}
 

@@ -3,17 +3,17 @@ namespace WorldAnalogClock
     /// <summary>
     /// This pairs a clock window with a time zone index. Both values are fixed at construction.
     /// </summary>
-    class ColckFomrData
+    class ClockFormData
     {
         private Form1 TimeZoneform;
         private int TimeZoneindex;
-        public ColckFomrData(Form1 F, int timezone)
+        public ClockFormData(Form1 F, int timezone)
         {
             TimeZoneform = F;
             TimeZoneindex = timezone;
         }
 
-        public Form1 ClockFome
+        public Form1 ClockForm
         {
             get { return TimeZoneform; }
         }
