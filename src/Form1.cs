@@ -14,7 +14,7 @@ namespace WorldAnalogClock
     /// </summary>
     public partial class Form1 : System.Windows.Forms.Form
     {
-        #region MebmerVariable
+        #region MemberVariable
 
         /// <summary>
         /// The order must match the Clock_Face, Clock_Hour, Clock_Minute and Clock_Second arrays.
@@ -34,7 +34,7 @@ namespace WorldAnalogClock
         }
 
         private PictureIndex m_NextPictureIndex;
-        public PictureIndex m_SelectionPictue;
+        public PictureIndex m_SelectionPicture;
         private readonly bool IsEldSon;
 
         public PictureIndex NextPictureIndex
@@ -42,9 +42,9 @@ namespace WorldAnalogClock
             get { return m_NextPictureIndex; }
         }
 
-        public PictureIndex SelectionPictue
+        public PictureIndex SelectionPicture
         {
-            get { return m_SelectionPictue; }
+            get { return m_SelectionPicture; }
         }
 
         public TimeZoneInfo LocalTimeZone = TimeZoneInfo.Local;
@@ -144,7 +144,7 @@ namespace WorldAnalogClock
         /// <summary>
         /// There are eight entries here, the same count as PictureIndexSize.
         /// </summary>
-        public static Bitmap[] SamppleClock = {
+        public static Bitmap[] SampleClock = {
                                                   Resources.RomaSample,
                                                   Resources.rFaceSample,
                                                   Resources.Face2Sample,
@@ -188,7 +188,7 @@ namespace WorldAnalogClock
             // words[1] is " Osaka, Sapporo, Tokyo" with its leading space. A '-', as in
             // "(UTC-05:00)", does not split.
             char[] delimiterChars = { ')' };
-            string toolHintInfo = ShowForm();
+            string timeDifference = ShowForm();
             // A city text set by the caller before Load is kept as it is.
             if (string.IsNullOrEmpty(this.CustomCityText))
             {
@@ -204,7 +204,7 @@ namespace WorldAnalogClock
                     this.CustomCityText = this.LocalTimeZone.DisplayName;
                 }
             }
-            this.Text = this.CustomCityText + " " + toolHintInfo;
+            this.Text = this.CustomCityText + " " + timeDifference;
         }
 
         private string ShowForm()
@@ -214,7 +214,7 @@ namespace WorldAnalogClock
             if (IsEldSon)
             {
                 //elder son
-                m_NextPictureIndex = m_SelectionPictue;
+                m_NextPictureIndex = m_SelectionPicture;
                 // MakeTransparent changes the shared static bitmaps in place, so every later
                 // window draws the transparent versions.
                 for(int i = 0;i < (int)PictureIndex.PictureIndexSize;i++)
@@ -226,8 +226,8 @@ namespace WorldAnalogClock
                 }
             }
 
-            SetPictureBox(Clock_Face[(int)m_SelectionPictue], Clock_Hour[(int)m_SelectionPictue], Clock_Minute[(int)m_SelectionPictue],
-                          Clock_Second[(int)m_SelectionPictue]);
+            SetPictureBox(Clock_Face[(int)m_SelectionPicture], Clock_Hour[(int)m_SelectionPicture], Clock_Minute[(int)m_SelectionPicture],
+                          Clock_Second[(int)m_SelectionPicture]);
             // The clock window is drawn at 80% opacity.
             Opacity = 0.8d;
             m_SecondPictureBox.Cursor = Cursors.Default;
@@ -252,9 +252,9 @@ namespace WorldAnalogClock
             DateTimeOffset utcDateTime = DateTimeOffset.UtcNow;
             TimeSpan localOffset = TimeZoneInfo.Local.GetUtcOffset(utcDateTime);
             TimeSpan destOffset = localTimeZone.GetUtcOffset(utcDateTime);
-            TimeSpan diffTimSpan = destOffset - localOffset;
+            TimeSpan diffTimeSpan = destOffset - localOffset;
 
-            return string.Format(Resources.TimeDifference, diffTimSpan.TotalHours);
+            return string.Format(Resources.TimeDifference, diffTimeSpan.TotalHours);
         }
 
 
@@ -312,7 +312,7 @@ namespace WorldAnalogClock
             Second_grp.DrawImage(clock_Second, new Point(0, 0));
             Second_grp.Dispose();
 
-            // The face is copied so that disposing the box image later (426) never destroys the
+            // The face is copied so that disposing the box image later never destroys the
             // shared static bitmap.
             Bitmap copy = new Bitmap(clock_Face);
             copy.MakeTransparent();
@@ -339,18 +339,18 @@ namespace WorldAnalogClock
             // The angles are 6° per second or minute and 30° per hour. The hour uses the 0–23
             // value, so 15:30:00 gives 465° (drawn as 105°) and a minute angle of 180°. The second
             // hand moves in whole steps, while the minute hand moves smoothly with the seconds.
-            float second_rate = (float)(time.Second * 6);
+            float second_rate = time.Second * 6;
             float minute_rate = (float)((time.Minute + time.Second / 60.0) * 6);
             float hour_rate = (float)((time.Hour + time.Minute / 60.0) * 30);
 
             // Each hand rotates about the centre of its own bitmap. Integer division makes the
             // centre 1 px short for odd sizes.
-            Bitmap bmpSecond = RotateBitmap(Clock_Second[(int)m_SelectionPictue], second_rate, Clock_Second[(int)m_SelectionPictue].Width / 2,
-                                         Clock_Second[(int)m_SelectionPictue].Height / 2);
-            Bitmap bmpMinute = RotateBitmap(Clock_Minute[(int)m_SelectionPictue], minute_rate, Clock_Minute[(int)m_SelectionPictue].Width / 2,
-                                         Clock_Minute[(int)m_SelectionPictue].Height / 2);
-            Bitmap bmpHour = RotateBitmap(Clock_Hour[(int)m_SelectionPictue], hour_rate, Clock_Hour[(int)m_SelectionPictue].Width / 2,
-                                         Clock_Hour[(int)m_SelectionPictue].Height / 2);
+            Bitmap bmpSecond = RotateBitmap(Clock_Second[(int)m_SelectionPicture], second_rate, Clock_Second[(int)m_SelectionPicture].Width / 2,
+                                         Clock_Second[(int)m_SelectionPicture].Height / 2);
+            Bitmap bmpMinute = RotateBitmap(Clock_Minute[(int)m_SelectionPicture], minute_rate, Clock_Minute[(int)m_SelectionPicture].Width / 2,
+                                         Clock_Minute[(int)m_SelectionPicture].Height / 2);
+            Bitmap bmpHour = RotateBitmap(Clock_Hour[(int)m_SelectionPicture], hour_rate, Clock_Hour[(int)m_SelectionPicture].Width / 2,
+                                         Clock_Hour[(int)m_SelectionPicture].Height / 2);
 
             // Every tick makes three new bitmaps, so the previous ones must be disposed here.
             if (m_SecondPictureBox.Image != null)
@@ -455,7 +455,7 @@ namespace WorldAnalogClock
             graph.TranslateTransform(-x, -y);
 
             //回転
-            graph.RotateTransform((float)angle, MatrixOrder.Append);
+            graph.RotateTransform(angle, MatrixOrder.Append);
 
             //回転の中心＝画像の中心（PictureBoxの中心とも言う） 
             graph.TranslateTransform(x, y, MatrixOrder.Append);
@@ -480,16 +480,16 @@ namespace WorldAnalogClock
             // TopMost is cleared so the modal dialog is not hidden behind this window. It is
             // restored afterwards whatever the result.
             this.TopMost = false;
-            SelectClockForm dlg = new SelectClockForm(m_SelectionPictue);
+            SelectClockForm dlg = new SelectClockForm(m_SelectionPicture);
             if (dlg.ShowDialog() == DialogResult.OK)
             {
                 m_NextPictureIndex = dlg.m_PictureIndex;
                 // The images are rebuilt only when a different face was chosen.
-                if (m_NextPictureIndex != m_SelectionPictue)
+                if (m_NextPictureIndex != m_SelectionPicture)
                 {
                     SetEachPartsToClock(Clock_Face[(int)m_NextPictureIndex], Clock_Hour[(int)m_NextPictureIndex],
                                         Clock_Minute[(int)m_NextPictureIndex], Clock_Second[(int)m_NextPictureIndex]);
-                    m_SelectionPictue = m_NextPictureIndex;
+                    m_SelectionPicture = m_NextPictureIndex;
                 }
             }
             dlg.Dispose();

@@ -89,7 +89,7 @@ namespace WorldAnalogClock
 					childForm.LocalTimeZone = Zoneinfo[data.TimeZoneIndex];
 				}
 				childForm.CustomCityText = data.CityName;
-				childForm.m_SelectionPictue = data.PictureIndex;
+				childForm.m_SelectionPicture = data.PictureIndex;
 				ShowClock(childForm, data.TimeZoneIndex);
 				childForm.Location = data.Location;
 				childForm.Size = data.size;
@@ -107,7 +107,7 @@ namespace WorldAnalogClock
 		{
 			m_ClockFormList.Add(new ClockFormData(childForm, timeZoneIndex));
 			m_FormDataDictionary.Add(childForm, new FormData(childForm.Left, childForm.Top, childForm.Width, childForm.Height,
-															 timeZoneIndex, childForm.CustomCityText, childForm.SelectionPictue));
+															 timeZoneIndex, childForm.CustomCityText, childForm.SelectionPicture));
 			childForm.FormClosed += ChildFormClosed;
 			childForm.MdiParent = this;
 			childForm.Show();
@@ -134,7 +134,7 @@ namespace WorldAnalogClock
 				// The city name and the face can have changed since the clock opened.
 				FormData data = m_FormDataDictionary[clock.ClockForm];
 				data.CityName = clock.ClockForm.CustomCityText;
-				data.PictureIndex = clock.ClockForm.SelectionPictue;
+				data.PictureIndex = clock.ClockForm.SelectionPicture;
 				lines.Add(string.Join("\t", data.Location.X, data.Location.Y, data.size.Width, data.size.Height,
 									  data.TimeZoneIndex, data.CityName, (int)data.PictureIndex));
 			}
@@ -170,7 +170,7 @@ namespace WorldAnalogClock
 				{
 					Form1 childForm = new Form1(false);
 					childForm.LocalTimeZone = Zoneinfo[dlg.TimeZoneIndex];
-					childForm.m_SelectionPictue = dlg.m_PictureIndex;
+					childForm.m_SelectionPicture = dlg.m_PictureIndex;
 					childForm.CustomCityText = dlg.CustomCityString;
 					ShowClock(childForm, dlg.TimeZoneIndex);
 				}

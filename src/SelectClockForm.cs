@@ -52,7 +52,7 @@ namespace WorldAnalogClock
 			for (int i = 0; i < 8; i++)
 			{
 				// 各項目設定
-				m_PictureDataGridViewClass.Rows.Add(SetIcon(Form1.SamppleClock[i], RowHEIHT));
+				m_PictureDataGridViewClass.Rows.Add(SetIcon(Form1.SampleClock[i], RowHEIHT));
 				// Rows.Add raises SelectionChanged, which overwrites m_PictureIndex. That is why
 				// Load saves the value before the loop and restores it after.
 				m_PictureDataGridViewClass.Rows[i].Height = RowHEIHT;
@@ -103,7 +103,7 @@ namespace WorldAnalogClock
 			}
 
 			// 画像を選択値に設定
-			m_ClockSamplePictureBox.Image = new Bitmap(Form1.SamppleClock[ShowIndex]);
+			m_ClockSamplePictureBox.Image = new Bitmap(Form1.SampleClock[ShowIndex]);
 		}
 
 		#region サンプル時計画像作成

@@ -73,7 +73,7 @@ namespace WorldAnalogClock
 			for (int i = 0; i < 8; i++)
 			{
 				// 各項目設定
-				m_PictureDataGridViewClass.Rows.Add(SelectClockForm.SetIcon(Form1.SamppleClock[i], 100));
+				m_PictureDataGridViewClass.Rows.Add(SelectClockForm.SetIcon(Form1.SampleClock[i], 100));
 				// Same height as SelectClockForm.RowHEIHT, so icons match that dialog.
 				m_PictureDataGridViewClass.Rows[i].Height = 100;
 			}

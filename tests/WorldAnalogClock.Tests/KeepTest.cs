@@ -35,7 +35,7 @@ namespace WorldAnalogClock.Tests
 			tokyo = Clocks[1];
 			Assert.Equal("Asia/Tokyo", tokyo.LocalTimeZone.Id);
 			Assert.Equal("Tokyo", tokyo.CustomCityText);
-			Assert.Equal(Form1.PictureIndex.PictureIndexSimple2, tokyo.SelectionPictue);
+			Assert.Equal(Form1.PictureIndex.PictureIndexSimple2, tokyo.SelectionPicture);
 			Assert.Equal(new Point(230, 40), tokyo.Location);
 			Assert.Equal(new Size(260, 250), tokyo.Size);
 			Assert.Equal(alarm, MDIParent1.m_AlarmSettingTable.Rows.Cast<DataRow>().Single().ItemArray);

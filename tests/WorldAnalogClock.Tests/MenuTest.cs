@@ -20,7 +20,7 @@ namespace WorldAnalogClock.Tests
 			Form1 tokyo = Clocks.Single(clock => clock.CustomCityText == "Tokyo");
 			Assert.Equal(2, Clocks.Length);
 			Assert.Equal("Asia/Tokyo", tokyo.LocalTimeZone.Id);
-			Assert.Equal(Form1.PictureIndex.PictureIndexSimple2, tokyo.SelectionPictue);
+			Assert.Equal(Form1.PictureIndex.PictureIndexSimple2, tokyo.SelectionPicture);
 			Assert.Equal("Tokyo " + Form1.GetTimeDiffStr(tokyo.LocalTimeZone), tokyo.Text);
 
 			// With no city name, the clock is titled with the zone's whole name, here its offset.
@@ -108,7 +108,7 @@ namespace WorldAnalogClock.Tests
 			ClickMenu(clock, "m_ChangeClockToolStripMenuItem");
 
 			Assert.Null(deselected);
-			Assert.Equal(Form1.PictureIndex.PictureIndexSimple5, clock.SelectionPictue);
+			Assert.Equal(Form1.PictureIndex.PictureIndexSimple5, clock.SelectionPicture);
 			Assert.NotSame(before, face.Image);
 		}
 
