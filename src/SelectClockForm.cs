@@ -18,7 +18,7 @@ namespace WorldAnalogClock
 		/// Row height and icon height for the sample grid, in pixels. Icons are scaled to this
 		/// height so each image fills its row.
 		/// </summary>
-		public const int RowHEIHT = 100;
+		public const int RowHeight = 100;
 		#endregion
 
 		#region フィールド
@@ -49,13 +49,13 @@ namespace WorldAnalogClock
 			Form1.PictureIndex nowIndex = m_PictureIndex;
 
 			// データグリッドビュー設定
-			for (int i = 0; i < 8; i++)
+			for (int i = 0; i < (int)Form1.PictureIndex.PictureIndexSize; i++)
 			{
 				// 各項目設定
-				m_PictureDataGridViewClass.Rows.Add(SetIcon(Form1.SampleClock[i], RowHEIHT));
+				m_PictureDataGridViewClass.Rows.Add(SetIcon(Form1.SampleClock[i], RowHeight));
 				// Rows.Add raises SelectionChanged, which overwrites m_PictureIndex. That is why
 				// Load saves the value before the loop and restores it after.
-				m_PictureDataGridViewClass.Rows[i].Height = RowHEIHT;
+				m_PictureDataGridViewClass.Rows[i].Height = RowHeight;
 			}
 			// 現在選択されているインデックスに戻す
 			m_PictureIndex = nowIndex;
@@ -110,20 +110,20 @@ namespace WorldAnalogClock
 		/// <summary>
 		/// サンプル時計画像のアイコン
 		/// </summary>
-		/// <param name="romaSample">時計画像(8個個別)</param>
+		/// <param name="sampleImage">時計画像(8個個別)</param>
 		/// <param name="picture_height">グリッド表示の高さ</param>
 		/// <returns>アイコン</returns>
-		public static Image SetIcon(Bitmap romaSample, uint picture_height)
+		public static Image SetIcon(Bitmap sampleImage, uint picture_height)
 		{
 			// サンプル画像のクローン生成
-			Bitmap oGray = new Bitmap(romaSample);
+			Bitmap sampleClone = new Bitmap(sampleImage);
 			// 最大公約数GCD(greatest common divisor)
-			uint gcd = GreatestCommonDivisor((uint)oGray.Width, (uint)oGray.Height);
+			uint gcd = GreatestCommonDivisor((uint)sampleClone.Width, (uint)sampleClone.Height);
 			// 縦横比
-			uint hWidth = (uint)oGray.Width / gcd;
+			uint hWidth = (uint)sampleClone.Width / gcd;
 			// Reducing by the GCD keeps the product on the next line small. For example, 640x480
 			// has GCD 160, giving a 4:3 ratio.
-			uint hHeight = (uint)oGray.Height / gcd;
+			uint hHeight = (uint)sampleClone.Height / gcd;
 
 			// 元画像をリサイズ
 			// 値を変動してグリッドのセルに入学する画像の大きさをDGVの高さに合わせる
@@ -131,32 +131,32 @@ namespace WorldAnalogClock
 			// Multiplying before dividing keeps precision, and the integer division truncates. For
 			// 4:3 at height 100: 100*4/3 = 133.
 			uint user_Width = (user_Height * hWidth / hHeight); // 縦横比に合わせる
-			Image icon = GetResizeImage(oGray, (int)user_Width, (int)user_Height);
-			oGray.Dispose();
+			Image icon = GetResizeImage(sampleClone, (int)user_Width, (int)user_Height);
+			sampleClone.Dispose();
 			return icon;
 		}
 
 		/// <summary>
 		/// 画像のリサイズ
 		/// </summary>
-		/// <param name="grayScaleImage">リサイズするビットマップ画像</param>
+		/// <param name="sourceImage">リサイズするビットマップ画像</param>
 		/// <param name="ResizeWidth">リサイズする横幅</param>
 		/// <param name="ResizeHeight">リサイズする縦幅</param>
-		private static Bitmap GetResizeImage(Bitmap grayScaleImage, int ResizeWidth, int ResizeHeight)
+		private static Bitmap GetResizeImage(Bitmap sourceImage, int ResizeWidth, int ResizeHeight)
 		{
 			// The caller owns the returned bitmap.
-			Bitmap livetalebitmap = new Bitmap(ResizeWidth, ResizeHeight);
+			Bitmap resizedBitmap = new Bitmap(ResizeWidth, ResizeHeight);
 			Graphics g2;
-			g2 = Graphics.FromImage(livetalebitmap);
+			g2 = Graphics.FromImage(resizedBitmap);
 
 			// 拡大縮小の方法を高品質に設定する
 			g2.InterpolationMode = InterpolationMode.HighQualityBicubic;
 			// bitmapに元画像を書き込む
-			g2.DrawImage(grayScaleImage, 0, 0, ResizeWidth, ResizeHeight);
+			g2.DrawImage(sourceImage, 0, 0, ResizeWidth, ResizeHeight);
 
 			// 後始末
 			g2.Dispose();
-			return livetalebitmap;
+			return resizedBitmap;
 		}
 
 		/// <summary>
@@ -199,7 +199,7 @@ namespace WorldAnalogClock
 		/// </summary>
 		/// <param name="sender">送信者</param>
 		/// <param name="e">イベント引数</param>
-		private void Canclebutton_Click(object sender, EventArgs e)
+		private void Cancelbutton_Click(object sender, EventArgs e)
 		{
 			this.DialogResult = DialogResult.Cancel;
 			this.Close();
@@ -232,7 +232,7 @@ namespace WorldAnalogClock
 			this.m_PictureDataGridViewClass = new System.Windows.Forms.DataGridView();
 			this.SelectColumn = new System.Windows.Forms.DataGridViewImageColumn();
 			this.panel1 = new System.Windows.Forms.Panel();
-			this.m_Canclebutton = new System.Windows.Forms.Button();
+			this.m_Cancelbutton = new System.Windows.Forms.Button();
 			this.m_OKbutton = new System.Windows.Forms.Button();
 			this.panel2 = new System.Windows.Forms.Panel();
 			this.m_ClockSamplePictureBox = new System.Windows.Forms.PictureBox();
@@ -265,16 +265,16 @@ namespace WorldAnalogClock
 			// panel1
 			// 
 			resources.ApplyResources(this.panel1, "panel1");
-			this.panel1.Controls.Add(this.m_Canclebutton);
+			this.panel1.Controls.Add(this.m_Cancelbutton);
 			this.panel1.Controls.Add(this.m_OKbutton);
 			this.panel1.Name = "panel1";
 			// 
-			// m_Canclebutton
+			// m_Cancelbutton
 			// 
-			resources.ApplyResources(this.m_Canclebutton, "m_Canclebutton");
-			this.m_Canclebutton.Name = "m_Canclebutton";
-			this.m_Canclebutton.UseVisualStyleBackColor = true;
-			this.m_Canclebutton.Click += new System.EventHandler(this.Canclebutton_Click);
+			resources.ApplyResources(this.m_Cancelbutton, "m_Cancelbutton");
+			this.m_Cancelbutton.Name = "m_Cancelbutton";
+			this.m_Cancelbutton.UseVisualStyleBackColor = true;
+			this.m_Cancelbutton.Click += new System.EventHandler(this.Cancelbutton_Click);
 			// 
 			// m_OKbutton
 			// 
@@ -314,7 +314,7 @@ namespace WorldAnalogClock
 		private DataGridView m_PictureDataGridViewClass;
 		private DataGridViewImageColumn SelectColumn;
 		private Panel panel1;
-		private Button m_Canclebutton;
+		private Button m_Cancelbutton;
 		private Button m_OKbutton;
 		private Panel panel2;
 		private PictureBox m_ClockSamplePictureBox;

@@ -70,12 +70,12 @@ namespace WorldAnalogClock
 			}
 
 			// データグリッドビュー設定
-			for (int i = 0; i < 8; i++)
+			for (int i = 0; i < (int)Form1.PictureIndex.PictureIndexSize; i++)
 			{
 				// 各項目設定
-				m_PictureDataGridViewClass.Rows.Add(SelectClockForm.SetIcon(Form1.SampleClock[i], 100));
-				// Same height as SelectClockForm.RowHEIHT, so icons match that dialog.
-				m_PictureDataGridViewClass.Rows[i].Height = 100;
+				m_PictureDataGridViewClass.Rows.Add(SelectClockForm.SetIcon(Form1.SampleClock[i], SelectClockForm.RowHeight));
+				// The same height as in SelectClockForm, so icons match that dialog.
+				m_PictureDataGridViewClass.Rows[i].Height = SelectClockForm.RowHeight;
 			}
 		}
 		#endregion
@@ -99,7 +99,7 @@ namespace WorldAnalogClock
 				m_PictureIndex = (Form1.PictureIndex)(m_PictureDataGridViewClass.CurrentCell.RowIndex);
 
 				// 入力されたカスタムの時計名
-				CustomCityString = m_CustomCitNameTextBox.Text;
+				CustomCityString = m_CustomCityNameTextBox.Text;
 
 				// DialogResult.OKで終了=戻り値が常時OKになる
 				this.DialogResult = DialogResult.OK;
@@ -110,19 +110,19 @@ namespace WorldAnalogClock
 			else
 			{
 				// タイトルが異なる場合
-				if (frm.CustomCityText != m_CustomCitNameTextBox.Text)
+				if (frm.CustomCityText != m_CustomCityNameTextBox.Text)
 				{
 					// OKの場合は再作成
 					if (MessageBox.Show(string.Format(
 												Properties.Resources.ChangeFormTitleMsg,
 												frm.CustomCityText,
-												m_CustomCitNameTextBox.Text),
+												m_CustomCityNameTextBox.Text),
 												Properties.Resources.MsgTitleConfirm,
 												MessageBoxButtons.YesNo,
 												MessageBoxIcon.Question) == DialogResult.Yes)
 					{
 						// 時計名変更、OKの時はタイトルを変更
-						frm.CustomCityText = m_CustomCitNameTextBox.Text;
+						frm.CustomCityText = m_CustomCityNameTextBox.Text;
 						// The existing clock is renamed in place. Returning Cancel keeps the
 						// caller from creating a second clock for the zone.
 						frm.Text = frm.CustomCityText + " " + Form1.GetTimeDiffStr(Zoneinfo[m_TimeZoneComboBox.SelectedIndex]);
@@ -150,7 +150,7 @@ namespace WorldAnalogClock
 			// 入力欄にデフォルトの値をセット
 			// Under Mono the names have no "(UTC+09:00)" prefix: then the whole text is the name.
 			string[] words = m_TimeZoneComboBox.Text.Split(')');
-			m_CustomCitNameTextBox.Text = words.Length > 1 ? words[1] : words[0];
+			m_CustomCityNameTextBox.Text = words.Length > 1 ? words[1] : words[0];
 		}
 
 		#region GUID
@@ -178,7 +178,7 @@ namespace WorldAnalogClock
 			ComponentResourceManager resources = new ComponentResourceManager(typeof(SelectWordClockForm));
 			this.panel1 = new System.Windows.Forms.Panel();
 			this.groupBox3 = new System.Windows.Forms.GroupBox();
-			this.m_CustomCitNameTextBox = new System.Windows.Forms.TextBox();
+			this.m_CustomCityNameTextBox = new System.Windows.Forms.TextBox();
 			this.panel2 = new System.Windows.Forms.Panel();
 			this.groupBox1 = new System.Windows.Forms.GroupBox();
 			this.m_TimeZoneComboBox = new System.Windows.Forms.ComboBox();
@@ -204,14 +204,14 @@ namespace WorldAnalogClock
 			// groupBox3
 			// 
 			resources.ApplyResources(this.groupBox3, "groupBox3");
-			this.groupBox3.Controls.Add(this.m_CustomCitNameTextBox);
+			this.groupBox3.Controls.Add(this.m_CustomCityNameTextBox);
 			this.groupBox3.Name = "groupBox3";
 			this.groupBox3.TabStop = false;
 			// 
-			// m_CustomCitNameTextBox
+			// m_CustomCityNameTextBox
 			// 
-			resources.ApplyResources(this.m_CustomCitNameTextBox, "m_CustomCitNameTextBox");
-			this.m_CustomCitNameTextBox.Name = "m_CustomCitNameTextBox";
+			resources.ApplyResources(this.m_CustomCityNameTextBox, "m_CustomCityNameTextBox");
+			this.m_CustomCityNameTextBox.Name = "m_CustomCityNameTextBox";
 			// 
 			// panel2
 			// 
@@ -288,7 +288,7 @@ namespace WorldAnalogClock
 		}
 		private Panel panel1;
 		private GroupBox groupBox3;
-		private TextBox m_CustomCitNameTextBox;
+		private TextBox m_CustomCityNameTextBox;
 		private Panel panel2;
 		private GroupBox groupBox1;
 		private ComboBox m_TimeZoneComboBox;

@@ -96,8 +96,8 @@ namespace WorldAnalogClock.Tests
 				ComboBox zones = Find<ComboBox>(dialog, "m_TimeZoneComboBox");
 				zones.SelectedIndex = zoneIndex;
 				// The city name proposed for the zone is its name in the list.
-				Assert.Equal(zones.Text, Find<TextBox>(dialog, "m_CustomCitNameTextBox").Text);
-				Find<TextBox>(dialog, "m_CustomCitNameTextBox").Text = city;
+				Assert.Equal(zones.Text, Find<TextBox>(dialog, "m_CustomCityNameTextBox").Text);
+				Find<TextBox>(dialog, "m_CustomCityNameTextBox").Text = city;
 				DataGridView faces = Find<DataGridView>(dialog, "m_PictureDataGridViewClass");
 				faces.CurrentCell = faces[0, 2];
 				if (answer != DialogResult.None)
