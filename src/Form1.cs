@@ -108,11 +108,11 @@ namespace WorldAnalogClock
                                                    //26
                                                    Resources.MinuteHand1_2,
                                                    //28
-                                                   Resources.rMinitue420_1,
+                                                   Resources.rMinute420_1,
                                                    //27
                                                    Resources.MinuteHand,
                                                    //26
-                                                   Resources.rMinitue420_1,
+                                                   Resources.rMinute420_1,
                                                    //7月20日
                                                    Resources.MinuteHand,
                                                    //6月24日（きけん顔）
@@ -152,7 +152,7 @@ namespace WorldAnalogClock
                                                   Resources.p3Sample,
                                                   Resources.p2Sample,
                                                   Resources._11747_2,
-                                                  Resources.Sapmle6
+                                                  Resources.Sample6
                                               };
 
         #endregion

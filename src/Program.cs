@@ -28,7 +28,7 @@ namespace WorldAnalogClock
                 catch (CultureNotFoundException)
                 {
                     // CultureInfoを生成できないときの処理
-                    MessageBox.Show(string.Format(WorldAnalogClock.Properties.Resources.LanguageParamerErr, args[0]), WorldAnalogClock.Properties.Resources.MsgTitleError, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                    MessageBox.Show(string.Format(WorldAnalogClock.Properties.Resources.LanguageParameterErr, args[0]), WorldAnalogClock.Properties.Resources.MsgTitleError, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 }
             }
 

@@ -135,7 +135,7 @@ namespace WorldAnalogClock
 				else
 				{
 					// The dialog stays open so the user can pick another zone or name.
-					MessageBox.Show(Properties.Resources.AleadyShowMsg, Properties.Resources.MsgTitleInformation, MessageBoxButtons.OK, MessageBoxIcon.Information);
+					MessageBox.Show(Properties.Resources.AlreadyShowMsg, Properties.Resources.MsgTitleInformation, MessageBoxButtons.OK, MessageBoxIcon.Information);
 				}
 			}
 		}
