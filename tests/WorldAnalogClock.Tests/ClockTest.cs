@@ -82,7 +82,12 @@ namespace WorldAnalogClock.Tests
 			MenuItem(clock, itemName).PerformClick();
 		}
 
-		protected static readonly int TokyoIndex = SelectWordClockForm.Zoneinfo.ToList().FindIndex(zone => zone.Id == "Asia/Tokyo");
+		protected static int ZoneIndex(string id)
+		{
+			return SelectWordClockForm.Zoneinfo.ToList().FindIndex(zone => zone.Id == id);
+		}
+
+		protected static readonly int TokyoIndex = ZoneIndex("Asia/Tokyo");
 
 		/// <summary>
 		/// Adds a clock from the first clock's menu: fills the dialog (the third face), clicks OK and

@@ -24,7 +24,7 @@ namespace WorldAnalogClock.Tests
 			Assert.Equal("Tokyo " + Form1.GetTimeDiffStr(tokyo.LocalTimeZone), tokyo.Text);
 
 			// With no city name, the clock is titled with the zone's whole name, here its offset.
-			int tahitiIndex = SelectWordClockForm.Zoneinfo.ToList().FindIndex(zone => zone.Id == "Pacific/Tahiti");
+			int tahitiIndex = ZoneIndex("Pacific/Tahiti");
 			AddClock(tahitiIndex, "");
 			Form1 tahiti = Parent.IsTheTimeZoneFormExist(SelectWordClockForm.Zoneinfo[tahitiIndex]);
 			Assert.Equal("-10 " + Form1.GetTimeDiffStr(tahiti.LocalTimeZone), tahiti.Text);
